@@ -15,6 +15,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
 		[STAThread]
 		private static void Main()
 		{
+			Logger.ConfigureLogging();
+
 			// Set once an installer is launched, so the licence check and main form are skipped
 			// for that run.
 			bool msiexecExecuted = false;
