@@ -57,7 +57,7 @@ namespace SqlSrvDoc.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    var press = Controls(box).OfType<ButtonBase>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                    var press = Controls(box).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
                     if (press == null) continue;
                     captions.Add(box.Text);
                     press.PerformClick();

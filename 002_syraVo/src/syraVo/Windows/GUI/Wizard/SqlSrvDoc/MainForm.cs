@@ -1412,11 +1412,11 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
                 Application.DoEvents();
               }
 
-              // Role names are joined with Environment.NewLine, so the last two characters (CR LF)
-              // are removed. "db_owner\r\ndb_datareader\r\n" becomes "db_owner\r\ndb_datareader".
+              // Role names are joined with Environment.NewLine, so the trailing line break is
+              // removed. "db_owner\r\ndb_datareader\r\n" becomes "db_owner\r\ndb_datareader".
               // A user in no role keeps an empty string.
               if (arrDescr[5].Length > 1)
-                arrDescr[5] = arrDescr[5].Substring(0, arrDescr[5].Length - 2);
+                arrDescr[5] = arrDescr[5].Substring(0, arrDescr[5].Length - System.Environment.NewLine.Length);
 
               lstParas.Add(arrDescr);
             }
