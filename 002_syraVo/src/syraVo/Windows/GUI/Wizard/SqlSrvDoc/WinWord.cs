@@ -534,6 +534,67 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
 
 
         /// <summary>
+        /// Writes pText into the last (empty) paragraph of the document through the "\endofdoc"
+        /// bookmark, gives it pStyle and starts a new empty paragraph after it for the next call.
+        /// A pFontSize above 0 sets the size of this paragraph's text.
+        /// </summary>
+        private void AppendParagraph(string pText, object pStyle, int pFontSize = 0) {
+
+            try {
+                if (wrdDoc != null) {
+                    Microsoft.Office.Interop.Word.Range r = wrdDoc.Bookmarks.get_Item(ref oEndOfDoc).Range;
+                    r.Text = pText;
+                    r.set_Style(ref pStyle);
+                    if (pFontSize > 0) {
+                        r.Font.Size = pFontSize;
+                    }
+                    r.InsertParagraphAfter();
+                }
+            }
+            catch (Exception ex) {
+                Logger.ShowException(ex);
+            }
+        }
+
+        public void InsertDatabaseToolDbName(string pDbName) {
+            AppendParagraph(pDbName, oStyleHeading1);
+        }
+
+        public void InsertDatabaseToolParagraph(string pParagraphText) {
+            AppendParagraph(pParagraphText, oStyleNormal);
+        }
+
+        /// <summary>
+        /// Code (procedure and function scripts) in the code style with an 8 pt font.
+        /// </summary>
+        public void InsertDatabaseToolParagraphSmaller(string pParagraphText) {
+            AppendParagraph(pParagraphText, oStyleCode, 8);
+        }
+
+        public void InsertDatabaseToolStyleList(string pStyleListText) {
+            AppendParagraph(pStyleListText, oStyleList);
+        }
+
+        /// <summary>
+        /// Heading of a table or view with its description below. A table also gets the "{$" +
+        /// name + "}" placeholder that ReplaceTextViaTable later replaces with its column grid.
+        /// </summary>
+        public void InsertDatabaseToolHeading(string pName, string pDescription, string pObjectType) {
+            AppendParagraph(pName, oStyleHeading2);
+            if (!String.IsNullOrEmpty(pDescription)) {
+                AppendParagraph(pDescription, oStyleNormal);
+            }
+            if (pObjectType == "Table") {
+                AppendParagraph("{$" + pName + "}", oStyleNormal);
+            }
+        }
+
+        public void InsertDatabaseSubHeading(string pSubHeading, string pObjectType) {
+            AppendParagraph(pSubHeading + " (" + pObjectType + ")", oStyleHeading3);
+        }
+
+
+        /// <summary>
         /// Closes every open document without saving and then quits Word. Errors are logged and not
         /// rethrown, so callers go on to start a new instance regardless.
         /// </summary>

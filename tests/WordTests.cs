@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using syraVo.Windows.GUI.Wizard.SqlSrvDoc;
+using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+
+namespace SqlSrvDoc.Tests
+{
+    /// <summary>The Word helpers the wizard builds its document with, checked in the saved .docx.</summary>
+    public class WordTests
+    {
+        static readonly string Template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Standard.dotx");
+
+        static W.Body Saved(string name)
+        {
+            string file = Path.Combine(Path.GetTempPath(), name + ".docx");
+            WordFunctions.SaveWordDoc(file);
+            WordFunctions.CloseWord();
+            using (var doc = WordprocessingDocument.Open(new MemoryStream(File.ReadAllBytes(file)), false))
+            {
+                Assert.Equal(WordprocessingDocumentType.Document, doc.DocumentType);
+                return (W.Body)doc.MainDocumentPart.Document.Body.CloneNode(true);
+            }
+        }
+
+        static string Style(W.Paragraph p) => p.ParagraphProperties?.ParagraphStyleId?.Val;
+
+        [Fact]
+        public void ColumnGridStandsWhereItsPlaceholderWas()
+        {
+            WordFunctions.GenerateWordDoc(Template);
+            WordFunctions.InsertDbName("Database [shop]");
+            WordFunctions.InsertTableHeading("Orders", "Orders of the customers");
+            WordFunctions.InsertTableHeading("Customers", "");
+            var grid = new List<string[]> { new[] { "Field", "Type" }, new[] { "Id", "int" }, new[] { "Total", "money" } };
+            WordFunctions.InsertTable("{$Orders}", 2, grid);
+            WordFunctions.InsertTable("{$Customers}", 2, grid);
+            var body = Saved("grid");
+
+            Assert.DoesNotContain("{$", body.InnerText);
+            var blocks = body.ChildElements.ToList();
+            var heading = blocks.OfType<W.Paragraph>().First(p => p.InnerText == "Orders");
+            Assert.Equal("Heading2", Style(heading));
+            int at = blocks.IndexOf(heading);
+            Assert.Equal("Orders of the customers", blocks[at + 1].InnerText);
+            var table = Assert.IsType<W.Table>(blocks[at + 2]);
+            var rows = table.Elements<W.TableRow>().Select(r => r.Elements<W.TableCell>().Select(c => c.InnerText).ToArray()).ToList();
+            Assert.Equal(new[] { "Field", "Type" }, rows[0]);
+            Assert.Equal(new[] { "Total", "money" }, rows[2]);
+            Assert.NotNull(table.Elements<W.TableRow>().First().Descendants<W.Bold>().FirstOrDefault());
+            Assert.Equal("Customers", blocks[at + 3].InnerText);
+            Assert.IsType<W.Table>(blocks[at + 4]);
+        }
+
+        [Fact]
+        public void InsertReplaceParagraphReplacesEveryOccurrence()
+        {
+            string longText = new string('x', 300);
+            Ui.Run(() =>
+            {
+                WordFunctions.GenerateWordDoc(Template);
+                WordFunctions.InsertDbParagraph("one {$Name} two {$NAME}");
+                WordFunctions.InsertDbParagraph("{$Name}.");
+                WordFunctions.InsertDbParagraph("long: {$Long}");
+                WordFunctions.InsertReplaceParagraph("{$Name}", "shop");
+                WordFunctions.InsertReplaceParagraph("{$Long}", longText);
+            });
+            var texts = Saved("replace").Elements<W.Paragraph>().Select(p => p.InnerText).ToList();
+
+            Assert.Contains("one shop two shop", texts);
+            Assert.Contains("shop.", texts);
+            Assert.Contains("long: " + longText, texts);
+        }
+
+        [Fact]
+        public void MissingTemplateLeavesNoDocumentAndReportsTheError()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "no-such-template.dotx");
+            var captions = new List<string>();
+            string clipboard = null;
+            Ui.Run(() =>
+            {
+                using (Ui.Answer("OK", captions))
+                    WordFunctions.GenerateWordDoc(missing);
+                clipboard = Clipboard.GetText();
+            });
+
+            Assert.Single(captions);
+            Assert.Contains("no-such-template.dotx", clipboard);
+            var winWord = (WinWord)typeof(WordFunctions).GetField("WordMgr", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var word = Ui.Get<Microsoft.Office.Interop.Word.Application>(winWord, "wrdWord");
+            Assert.Equal(0, word.Documents.Count);
+        }
+    }
+}
