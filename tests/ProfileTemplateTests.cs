@@ -39,6 +39,9 @@ namespace SqlSrvDoc.Tests
                 Ui.Get<RadTextBox>(form, "txtPwd").Text = Ui.Password;
                 wizard.NextButton.PerformClick();
                 Assert.Same(Ui.Get<WizardPage>(form, "wizardPage1b"), wizard.SelectedPage);
+                // Back and Next again with the same name update the profile.
+                wizard.BackButton.PerformClick();
+                wizard.NextButton.PerformClick();
                 form.Close();
 
                 var again = Open();

@@ -44,16 +44,18 @@ namespace SqlSrvDoc.Tests
             return title;
         }
 
-        static string[] BrowserCalls()
+        /// <summary>Whether the browser stand-in was asked for the address (it starts in the background).</summary>
+        static bool Opened(string url)
         {
-            for (int i = 0; i < 50 && !File.Exists(BrowserLog); i++) Thread.Sleep(100);
-            return File.Exists(BrowserLog) ? File.ReadAllLines(BrowserLog) : new string[0];
+            for (int i = 0; i < 50; i++, Thread.Sleep(100))
+                if (File.Exists(BrowserLog) && File.ReadAllLines(BrowserLog).Contains(url)) return true;
+            return false;
         }
 
         [Fact]
         public void FirstStartStoresTheInstallDateAndOpensTheWizard()
         {
-            Settings.Default.Reset();
+            Settings.Default.InstallDtm = new DateTime(1900, 1, 1);
             string title = RunMain();
             Assert.Contains(" ver. ", title);
             Assert.True(Settings.Default.InstallDtm > DateTime.Now.AddMinutes(-5));
@@ -77,7 +79,25 @@ namespace SqlSrvDoc.Tests
             var captions = new List<string>();
             Assert.Null(RunMain(captions));
             Assert.Contains(captions, c => c.EndsWith("Trial Period expired"));
-            Assert.Contains("http://www.syravo.example", BrowserCalls());
+            Assert.True(Opened("http://www.syravo.example"));
+        }
+
+        [Fact]
+        public void HelpOpensTheStepsPageAndTheWelcomeLinkTheVendorSite()
+        {
+            Ui.Run(() =>
+            {
+                var form = new MainForm();
+                form.Show();
+                Application.DoEvents();
+                Ui.Call(Ui.Get<RadLabel>(form, "radLabel12"), "OnClick", EventArgs.Empty);
+                var wizard = Ui.Get<RadWizard>(form, "radWizard1");
+                wizard.NextButton.PerformClick();
+                wizard.HelpButton.PerformClick();
+                form.Close();
+            });
+            Assert.True(Opened("http://www.vendor.example"));
+            Assert.True(Opened("http://www.vendor.example/#/wssqlsrvdoc-wizard-step-1-login-sql-server/"));
         }
     }
 }

@@ -514,7 +514,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
     {
       try
       {
-        // A new Profile replaces the current one and is appended to the list. The document path
+        // A new Profile replaces the current one and is appended to the list and the dropdown, so a
+        // later Next with the same name updates it. The document path
         // and template start empty, so the layout page opens blank.
         this.profile = new Profile();
         this.profile.Name = this.cboProfile.Text.Trim();
@@ -535,6 +536,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
         this.profile.WordDocTemplateName = "";        
         
         this.lstProfiles.Add(this.profile);
+        this.cboProfile.Items.Add(this.profile.Name);
         this.SaveProfiles();
       }
       catch (Exception ex)
