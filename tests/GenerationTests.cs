@@ -21,18 +21,8 @@ namespace SqlSrvDoc.Tests
             string log = null;
             Ui.Run(() =>
             {
-                var form = new MainForm();
-                form.Show();
-                Application.DoEvents();
-                var wizard = Ui.Get<RadWizard>(form, "radWizard1");
-                wizard.NextButton.PerformClick();
-                Ui.Get<RadDropDownList>(form, "cboProfile").Text = "Run " + Guid.NewGuid();
-                Ui.Get<RadTextBox>(form, "txtServer").Text = Ui.Server;
-                Ui.Get<RadTextBox>(form, "txtDatabase").Text = Ui.Database;
-                Ui.Get<RadRadioButton>(form, "radBtnLogin2").IsChecked = true;
-                Ui.Get<RadTextBox>(form, "txtUsrName").Text = Ui.User;
-                Ui.Get<RadTextBox>(form, "txtPwd").Text = Ui.Password;
-                wizard.NextButton.PerformClick();
+                var form = Ui.Show();
+                var wizard = Ui.LogIn(form, "Run " + Guid.NewGuid());
 
                 // A new profile documents everything.
                 var nodes = Ui.Get<RadTreeView>(form, "treeSelectObjects").Nodes["nodeDB"].Nodes;

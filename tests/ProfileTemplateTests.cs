@@ -13,14 +13,6 @@ namespace SqlSrvDoc.Tests
 {
     public class ProfileTemplateTests
     {
-        static MainForm Open()
-        {
-            var form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         [Fact]
         public void ProfilesSavedByTheWizardAreLoadedAgainAndStoredEncrypted()
         {
@@ -28,23 +20,15 @@ namespace SqlSrvDoc.Tests
             File.Delete(file);
             Ui.Run(() =>
             {
-                var form = Open();
-                var wizard = Ui.Get<RadWizard>(form, "radWizard1");
-                wizard.NextButton.PerformClick();
-                Ui.Get<RadDropDownList>(form, "cboProfile").Text = "Nightly shop run";
-                Ui.Get<RadTextBox>(form, "txtServer").Text = Ui.Server;
-                Ui.Get<RadTextBox>(form, "txtDatabase").Text = Ui.Database;
-                Ui.Get<RadRadioButton>(form, "radBtnLogin2").IsChecked = true;
-                Ui.Get<RadTextBox>(form, "txtUsrName").Text = Ui.User;
-                Ui.Get<RadTextBox>(form, "txtPwd").Text = Ui.Password;
-                wizard.NextButton.PerformClick();
+                var form = Ui.Show();
+                var wizard = Ui.LogIn(form, "Nightly shop run");
                 Assert.Same(Ui.Get<WizardPage>(form, "wizardPage1b"), wizard.SelectedPage);
                 // Back and Next again with the same name update the profile.
                 wizard.BackButton.PerformClick();
                 wizard.NextButton.PerformClick();
                 form.Close();
 
-                var again = Open();
+                var again = Ui.Show();
                 var profile = again.Profiles.Single();
                 Assert.Equal("Nightly shop run", profile.Name);
                 Assert.Equal(Ui.Password, profile.Password);
@@ -62,7 +46,7 @@ namespace SqlSrvDoc.Tests
             string folder = Path.Combine(Manager.GetExeDir(), "Templates");
             Ui.Run(() =>
             {
-                var form = Open();
+                var form = Ui.Show();
                 var items = Ui.Get<RadDropDownList>(form, "cboBuildInTemplate").Items;
                 Assert.Equal(Directory.GetFiles(folder).Select(Path.GetFileName), items.Select(i => i.Text));
                 Assert.All(items, i => Assert.True(File.Exists(i.Value.ToString())));
@@ -82,7 +66,7 @@ namespace SqlSrvDoc.Tests
                 Ui.Run(() =>
                 {
                     using (Ui.Answer("OK", captions))
-                        Open().Close();
+                        Ui.Show().Close();
                     Assert.Contains("Installation corrupt", Clipboard.GetText());
                 });
             }

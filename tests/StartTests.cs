@@ -87,9 +87,9 @@ namespace SqlSrvDoc.Tests
         {
             Ui.Run(() =>
             {
-                var form = new MainForm();
-                form.Show();
-                Application.DoEvents();
+                var form = Ui.Show();
+                // The update check found no update and closed the splash.
+                Assert.Null(Ui.Get<Splash>(form, "frmSplash"));
                 Ui.Call(Ui.Get<RadLabel>(form, "radLabel12"), "OnClick", EventArgs.Empty);
                 var wizard = Ui.Get<RadWizard>(form, "radWizard1");
                 wizard.NextButton.PerformClick();

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using syraVo.Windows.GUI.Wizard.SqlSrvDoc;
+using Telerik.WinControls.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -26,6 +28,29 @@ namespace SqlSrvDoc.Tests
             thread.Start();
             thread.Join();
             if (error != null) throw new Exception(error.Message, error);
+        }
+
+        public static MainForm Show()
+        {
+            var form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>Goes to the login page, logs in there under the profile name and presses Next.</summary>
+        public static RadWizard LogIn(MainForm form, string profileName)
+        {
+            var wizard = Get<RadWizard>(form, "radWizard1");
+            wizard.NextButton.PerformClick();
+            Get<RadDropDownList>(form, "cboProfile").Text = profileName;
+            Get<RadTextBox>(form, "txtServer").Text = Server;
+            Get<RadTextBox>(form, "txtDatabase").Text = Database;
+            Get<RadRadioButton>(form, "radBtnLogin2").IsChecked = true;
+            Get<RadTextBox>(form, "txtUsrName").Text = User;
+            Get<RadTextBox>(form, "txtPwd").Text = Password;
+            wizard.NextButton.PerformClick();
+            return wizard;
         }
 
         public static T Get<T>(object owner, string name)

@@ -20,9 +20,7 @@ namespace SqlSrvDoc.Tests
                 var captions = new List<string>();
                 using (Ui.Answer("OK", captions))
                 {
-                    var form = new MainForm();
-                    form.Show();
-                    Application.DoEvents();
+                    var form = Ui.Show();
                     try { test(form, Ui.Get<RadWizard>(form, "radWizard1"), captions); }
                     finally { form.Dispose(); }
                 }

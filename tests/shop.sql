@@ -1,5 +1,5 @@
 -- The test database: run as the PostgreSQL superuser with psql; the tests log in as doc/doc.
-DROP DATABASE IF EXISTS shop;
+DROP DATABASE IF EXISTS shop WITH (FORCE);
 DROP ROLE IF EXISTS clerk;
 DROP ROLE IF EXISTS staff;
 DROP ROLE IF EXISTS doc;

@@ -26,6 +26,8 @@ sealed class Backend : IDisposable
             Password = password,
             Database = database,
             ApplicationName = "SqlServerFront",
+            // Each TDS session has its own PostgreSQL connection, closed when the session ends.
+            Pooling = false,
         };
         this.database = database;
         conn = new NpgsqlConnection(cs.ConnectionString);
