@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using syraVo.Windows.GUI.Wizard.SqlSrvDoc;
 using Telerik.WinControls.UI;
@@ -107,6 +108,22 @@ namespace SqlSrvDoc.Tests
                 Application.DoEvents();
                 Assert.False(form.Visible);
                 Assert.DoesNotContain("Exit", captions);
+            });
+        }
+
+        [Fact]
+        public void CancelWhileGeneratingAsksAndNoKeepsTheWindow()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.Show();
+                typeof(MainForm).GetField("isWorking", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                var captions = new List<string>();
+                using (Ui.Answer("No", captions))
+                    Ui.Get<RadWizard>(form, "radWizard1").CancelButton.PerformClick();
+                Assert.Equal(new[] { "Exit" }, captions);
+                Assert.True(form.Visible);
+                form.Dispose();
             });
         }
     }
