@@ -515,8 +515,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
       try
       {
         // A new Profile replaces the current one and is appended to the list and the dropdown, so a
-        // later Next with the same name updates it. The document path
-        // and template start empty, so the layout page opens blank.
+        // later Next with the same name updates it. The document path and template start empty,
+        // so the layout page opens blank.
         this.profile = new Profile();
         this.profile.Name = this.cboProfile.Text.Trim();
         this.profile.SqlServer = this.txtServer.Text.Trim();
