@@ -135,7 +135,8 @@ namespace Microsoft.Office.Interop.Word {
     /// <summary>
     /// Mail merge from a data source that is a Word file whose first table holds the field names
     /// in row 1 and a record in each further row (as WinWord.CreateMailMergeDateSource writes it);
-    /// MERGEFIELD fields of the main document take the record's values.
+    /// MERGEFIELD fields of the main document, simple (w:fldSimple) or complex (w:fldChar begin,
+    /// w:instrText, separate, result, end), take the record's values.
     /// </summary>
     public class MailMerge {
         private readonly Document doc;
@@ -156,16 +157,46 @@ namespace Microsoft.Office.Interop.Word {
                 foreach (OpenXmlElement b in blocks) {
                     OpenXmlElement copy = b.CloneNode(true);
                     foreach (W.SimpleField f in copy.Descendants<W.SimpleField>().ToList()) {
-                        Match m = Regex.Match(f.Instruction.Value, @"MERGEFIELD\s+""?([^\s""]+)", RegexOptions.IgnoreCase);
-                        if (!m.Success) continue;
-                        int i = Array.FindIndex(rows[0], n => string.Equals(n, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase));
-                        f.InsertAfterSelf(new W.Run(new W.Text(i >= 0 && i < rec.Length ? rec[i] : "") { Space = SpaceProcessingModeValues.Preserve }));
+                        string v = Value(f.Instruction.Value, rows[0], rec);
+                        if (v == null) continue;
+                        f.InsertAfterSelf(ValueRun(v));
                         f.Remove();
+                    }
+                    var runs = copy.Descendants<W.Run>().ToList();
+                    for (int k = 0; k < runs.Count; k++) {
+                        if (Mark(runs[k]) != W.FieldCharValues.Begin) continue;
+                        int e = k, depth = 0;
+                        string instr = "";
+                        for (; e < runs.Count; e++) {
+                            if (Mark(runs[e]) == W.FieldCharValues.Begin) depth++;
+                            if (Mark(runs[e]) == W.FieldCharValues.End && --depth == 0) break;
+                            if (depth == 1) instr += string.Concat(runs[e].Elements<W.FieldCode>().Select(c => c.Text));
+                        }
+                        string v = e < runs.Count ? Value(instr, rows[0], rec) : null;
+                        if (v == null) continue;
+                        runs[e].InsertAfterSelf(ValueRun(v));
+                        for (int j = k; j <= e; j++) runs[j].Remove();
+                        k = e;
                     }
                     res.AddBlock(copy);
                 }
             }
         }
+
+        private static W.FieldCharValues? Mark(W.Run r) {
+            W.FieldChar c = r.GetFirstChild<W.FieldChar>();
+            return c == null ? (W.FieldCharValues?)null : c.FieldCharType.Value;
+        }
+
+        /// <summary>The record's value of a MERGEFIELD instruction's field, or null for another field.</summary>
+        private static string Value(string instruction, string[] names, string[] rec) {
+            Match m = Regex.Match(instruction, @"MERGEFIELD\s+""?([^\s""]+)", RegexOptions.IgnoreCase);
+            if (!m.Success) return null;
+            int i = Array.FindIndex(names, n => string.Equals(n, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase));
+            return i >= 0 && i < rec.Length ? rec[i] : "";
+        }
+
+        private static W.Run ValueRun(string v) { return new W.Run(new W.Text(v) { Space = SpaceProcessingModeValues.Preserve }); }
     }
 
     public class Selection {
