@@ -22,6 +22,11 @@ namespace SqlSrvDoc.Tests
             string file = Path.Combine(Path.GetTempPath(), name + ".docx");
             WordFunctions.SaveWordDoc(file);
             WordFunctions.CloseWord();
+            return Read(file);
+        }
+
+        static W.Body Read(string file)
+        {
             using (var doc = WordprocessingDocument.Open(new MemoryStream(File.ReadAllBytes(file)), false))
             {
                 Assert.Equal(WordprocessingDocumentType.Document, doc.DocumentType);
@@ -96,6 +101,70 @@ namespace SqlSrvDoc.Tests
             var winWord = (WinWord)typeof(WordFunctions).GetField("WordMgr", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var word = Ui.Get<Microsoft.Office.Interop.Word.Application>(winWord, "wrdWord");
             Assert.Equal(0, word.Documents.Count);
+        }
+
+        [Fact]
+        public void GridReplacesOnlyThePlaceholderOfTheSameCase()
+        {
+            WordFunctions.GenerateWordDoc(Template);
+            WordFunctions.InsertDbParagraph("{$case}");
+            WordFunctions.InsertDbParagraph("{$CASE}");
+            WordFunctions.InsertTable("{$CASE}", 1, new List<string[]> { new[] { "Field" } });
+            var blocks = Saved("case").ChildElements.ToList();
+
+            var kept = blocks.OfType<W.Paragraph>().Single(p => p.InnerText.Contains("{$"));
+            Assert.Equal("{$case}", kept.InnerText);
+            Assert.IsType<W.Table>(blocks[blocks.IndexOf(kept) + 1]);
+        }
+
+        [Fact]
+        public void InsertTableAddsEachTableAtTheEnd()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tables.docx");
+            var word = new WinWord();
+            word.LoadWordDoc(Template);
+            word.InsertDatabaseToolParagraph("Before the tables");
+            word.InsertTable(2, new List<string[]> { new[] { "A", "B" }, new[] { "1", "2" } });
+            word.InsertTable(2, new List<string[]> { new[] { "C", "D" }, new[] { "3", "4" } });
+            word.SaveActiveWordDoc(file);
+            word.TryToCloseExistingWordDoc();
+
+            var order = Read(file).ChildElements.Where(e => e is W.Table || e.InnerText.Length > 0)
+                .Select(e => e is W.Table ? "table " + e.Descendants<W.TableCell>().First().InnerText : e.InnerText);
+            Assert.Equal(new[] { "Before the tables", "table A", "table C" }, order);
+        }
+
+        [Fact]
+        public void MergeFillsBothFieldFormsAndSavesTheMergedDocument()
+        {
+            string dir = Path.GetTempPath(), template = Path.Combine(dir, "letter.dotx"), data = Path.Combine(dir, "letter-data.doc"), file = Path.Combine(dir, "letter.docx");
+            W.Run Run(OpenXmlElement e) => new W.Run(e);
+            W.Text Text(string t) => new W.Text(t) { Space = SpaceProcessingModeValues.Preserve };
+            W.Run Mark(W.FieldCharValues type) => Run(new W.FieldChar { FieldCharType = type });
+            using (var t = WordprocessingDocument.Create(template, WordprocessingDocumentType.Template))
+                t.AddMainDocumentPart().Document = new W.Document(new W.Body(
+                    new W.Paragraph(Run(Text("Dear ")), new W.SimpleField(Run(Text("«NAME»"))) { Instruction = " MERGEFIELD NAME " }),
+                    new W.Paragraph(Run(Text("from ")), Mark(W.FieldCharValues.Begin), Run(new W.FieldCode(" MERGEFIELD CITY ")), Mark(W.FieldCharValues.Separate),
+                        Run(Text("«CITY»")), Mark(W.FieldCharValues.End), Run(Text("."))),
+                    new W.Paragraph(Run(Text("Regards")))));
+            var word = new WinWord();
+            var captions = new List<string>();
+            bool saved = false;
+            Ui.Run(() =>
+            {
+                using (Ui.Answer("OK", captions))
+                {
+                    word.CreateMailMergeDateSource(data, new List<string[]> { new[] { "NAME", "CITY" }, new[] { "Alice Example", "Berlin" }, new[] { "Bob Sample", "Paris" } });
+                    word.LoadWordDoc(template, data);
+                    saved = word.SaveActiveWordDoc(file);
+                    word.TryToCloseExistingWordDoc();
+                }
+            });
+
+            Assert.Empty(captions);
+            Assert.True(saved);
+            Assert.Equal(new[] { "Dear Alice Example", "from Berlin.", "Regards", "", "Dear Bob Sample", "from Paris.", "Regards" },
+                Read(file).Elements<W.Paragraph>().Select(p => p.InnerText));
         }
     }
 }

@@ -181,6 +181,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                         // stops any save prompt from appearing.
                         wrdDoc.Saved = true;
                         wrdDoc.Close(oFalse, oMissing, oMissing);
+                        wrdDoc = wrdWord.ActiveDocument;
 
                         // The data file is deleted once the merge has run, so the same path cannot
                         // be merged twice.
@@ -347,7 +348,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                         object matchWholeWord = false;
                         object matchWithSoundsLike = false;
                         object missing = false;
-                        r.Find.Execute(ref textToFind, ref matchWildChars, ref matchAllWordForms, ref matchWholeWord, ref matchWithSoundsLike, ref missing, ref matchCase,
+                        r.Find.Execute(ref textToFind, ref matchCase, ref matchWholeWord, ref matchWildChars, ref matchWithSoundsLike, ref matchAllWordForms, ref oTrue,
                             ref findWrap, ref missing, ref replaceWith, ref replace, ref missing, ref missing, ref missing, ref missing);
 
                         r.Select();
@@ -457,7 +458,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
 
                     if (wrdWord.ActiveDocument != null) {
 
-                        Microsoft.Office.Interop.Word.Range r = wrdWord.ActiveDocument.Content;
+                        Microsoft.Office.Interop.Word.Range r = wrdDoc.Bookmarks.get_Item(ref oEndOfDoc).Range;
 
                         r.Select();
                         // The paragraphs added before and after the table keep it separate from
