@@ -32,7 +32,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
 						// An argument "/u" without '=' throws here and is swallowed by the catch
 						// below, so start-up continues normally.
 						string sFileToRun = sCurrArg.Split('=')[1];
-						var psiProcessToRun = new ProcessStartInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\msiexec.exe", "/i" + sFileToRun);
+						var psiProcessToRun = new ProcessStartInfo(Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\msiexec.exe", "/i \"" + sFileToRun + "\"");
 						Process.Start(psiProcessToRun);
 
 						msiexecExecuted = true;
