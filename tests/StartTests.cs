@@ -83,6 +83,21 @@ namespace SqlSrvDoc.Tests
         }
 
         [Fact]
+        public void AFailedUpdateCheckStillClosesTheSplash()
+        {
+            Ui.Run(() =>
+            {
+                var form = new MainForm();
+                // No update service answers, so the check throws.
+                typeof(MainForm).GetField("updController", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, null);
+                form.Show();
+                Application.DoEvents();
+                Assert.Null(Ui.Get<Splash>(form, "frmSplash"));
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void HelpOpensTheStepsPageAndTheWelcomeLinkTheVendorSite()
         {
             Ui.Run(() =>

@@ -65,7 +65,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
       try
       {
         // Update check failures are swallowed so the wizard still starts without network access.
-        // The splash is closed in both branches before any interactive update dialog can appear.
+        // The splash is closed in both branches before any interactive update dialog can appear,
+        // and in the catch when the check fails.
         try
         {
           if (updController.checkForUpdates() == true)
@@ -88,7 +89,13 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
           }
         }
         catch
-        { }
+        {
+          if (frmSplash != null)
+          {
+            frmSplash.Close();
+            frmSplash = null;
+          }
+        }
 
         Profile p = new Profile();
         
