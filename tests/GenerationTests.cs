@@ -60,5 +60,31 @@ namespace SqlSrvDoc.Tests
                     Assert.Contains(part, text);
             }
         }
+
+        [Fact]
+        public void AServerUnreachableAtGenerationIsLoggedAndStartsNoWord()
+        {
+            string folder = Path.GetTempPath();
+            var captions = new List<string>();
+            string log = null;
+            Ui.Run(() =>
+            {
+                var form = Ui.Show();
+                var wizard = Ui.LogIn(form, "Unreachable " + Guid.NewGuid());
+                wizard.NextButton.PerformClick();
+                Ui.Get<RadTextBox>(form, "txtDocDir").Text = folder;
+                Ui.Get<RadRadioButton>(form, "radBtnTemplate1").IsChecked = true;
+                Ui.Get<RadDropDownList>(form, "cboBuildInTemplate").Items.First(i => i.Text == "Standard.dotx").Selected = true;
+                // The server stops answering after the login page checked it.
+                Ui.Get<Profile>(form, "profile").SqlServer = "localhost,1";
+                using (Ui.Answer("OK", captions))
+                    wizard.NextButton.PerformClick();
+                log = Ui.Get<RadTextBox>(form, "txtFinishedErrorLog").Text;
+                wizard.FinishButton.PerformClick();
+            });
+            Assert.Empty(captions);
+            Assert.Contains("Unable to establish a connection", log);
+            Assert.DoesNotContain("MS Word", log);
+        }
     }
 }

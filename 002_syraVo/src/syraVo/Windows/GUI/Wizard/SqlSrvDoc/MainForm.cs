@@ -288,8 +288,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
           this.radWizard1.NextButton.Enabled = false;
           Application.DoEvents();
           this.SimpleLogAddLF(DateTime.Now + " --> starting.");
-          ConnectToDB();          
-          CreateDocumentation();                  
+          if (ConnectToDB())
+            CreateDocumentation();                  
           this.SimpleLogAdd(DateTime.Now + " --> finished.");
           this.isWorking = false;
           this.radWizard1.BackButton.Enabled = true;
