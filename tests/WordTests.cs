@@ -36,6 +36,13 @@ namespace SqlSrvDoc.Tests
 
         static string Style(W.Paragraph p) => p.ParagraphProperties?.ParagraphStyleId?.Val;
 
+        /// <summary>The Word application that WordFunctions, and so the wizard, works with.</summary>
+        internal static Microsoft.Office.Interop.Word.Application RunningWord()
+        {
+            var winWord = (WinWord)typeof(WordFunctions).GetField("WordMgr", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return Ui.Get<Microsoft.Office.Interop.Word.Application>(winWord, "wrdWord");
+        }
+
         [Fact]
         public void ColumnGridStandsWhereItsPlaceholderWas()
         {
@@ -98,23 +105,23 @@ namespace SqlSrvDoc.Tests
 
             Assert.Single(captions);
             Assert.Contains("no-such-template.dotx", clipboard);
-            var winWord = (WinWord)typeof(WordFunctions).GetField("WordMgr", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var word = Ui.Get<Microsoft.Office.Interop.Word.Application>(winWord, "wrdWord");
-            Assert.Equal(0, word.Documents.Count);
+            Assert.Equal(0, RunningWord().Documents.Count);
         }
 
         [Fact]
-        public void GridReplacesOnlyThePlaceholderOfTheSameCase()
+        public void GridReplacesOnlyThePlaceholderOfTheSameCaseAndNoneThatIsMissing()
         {
             WordFunctions.GenerateWordDoc(Template);
             WordFunctions.InsertDbParagraph("{$case}");
             WordFunctions.InsertDbParagraph("{$CASE}");
             WordFunctions.InsertTable("{$CASE}", 1, new List<string[]> { new[] { "Field" } });
+            WordFunctions.InsertTable("{$missing}", 1, new List<string[]> { new[] { "Other" } });
             var blocks = Saved("case").ChildElements.ToList();
 
             var kept = blocks.OfType<W.Paragraph>().Single(p => p.InnerText.Contains("{$"));
             Assert.Equal("{$case}", kept.InnerText);
             Assert.IsType<W.Table>(blocks[blocks.IndexOf(kept) + 1]);
+            Assert.Single(blocks.OfType<W.Table>());
         }
 
         [Fact]

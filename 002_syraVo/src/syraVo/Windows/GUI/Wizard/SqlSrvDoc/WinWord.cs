@@ -323,7 +323,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
         /// Replaces the first case-sensitive occurrence of pPlaceHolderTxt with a table of
         /// CellValues.Count rows and NrOfCols columns. Row 1 is treated as the header. Every row
         /// must hold at least NrOfCols strings. Errors are not logged here; they only make the
-        /// method return false.
+        /// method return false, as does a placeholder that isn't found.
         /// </summary>
         public bool ReplaceTextViaTable(string pPlaceHolderTxt, int NrOfCols, List<string[]> CellValues,bool pShowTableBorder=true, bool pFirstRowBoldAndItalic = true, bool pFirstRowHasGrayBackGround = true, bool pTableFullPaperWidth = false) {
             bool nReturn = true;
@@ -341,6 +341,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                         object matchCase = true;
                         // Nothing is replaced here. A successful find narrows r to the matched
                         // text, so the table is created over the placeholder and takes its place.
+                        // Without a match no table is added and false is returned.
                         object replace = Microsoft.Office.Interop.Word.WdReplace.wdReplaceNone;
                         object findWrap = Microsoft.Office.Interop.Word.WdFindWrap.wdFindStop;
                         object matchWildChars = false;
@@ -348,8 +349,9 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                         object matchWholeWord = false;
                         object matchWithSoundsLike = false;
                         object missing = false;
-                        r.Find.Execute(ref textToFind, ref matchCase, ref matchWholeWord, ref matchWildChars, ref matchWithSoundsLike, ref matchAllWordForms, ref oTrue,
-                            ref findWrap, ref missing, ref replaceWith, ref replace, ref missing, ref missing, ref missing, ref missing);
+                        if (!r.Find.Execute(ref textToFind, ref matchCase, ref matchWholeWord, ref matchWildChars, ref matchWithSoundsLike, ref matchAllWordForms, ref oTrue,
+                            ref findWrap, ref missing, ref replaceWith, ref replace, ref missing, ref missing, ref missing, ref missing))
+                            return false;
 
                         r.Select();
 
