@@ -2,6 +2,8 @@
 // Server stand-in, on the shop database of tests/shop.sql.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using syraVo.Windows.GUI.Wizard.SqlSrvDoc;
 using Xunit;
@@ -75,6 +77,27 @@ namespace SqlSrvDoc.Tests
                 // MainForm relies on a missing property throwing.
                 Assert.ThrowsAny<Exception>(() => customers.Columns["id"].ExtendedProperties["MS_Description"].Value);
             });
+        }
+
+        [Fact]
+        public void AConnectionLostDuringTheCrawlIsReportedAndWordClosed()
+        {
+            var captions = new List<string>();
+            List<string> log = null;
+            Connected((form, db) =>
+            {
+                Ui.Get<Profile>(form, "profile").WordDocTemplateName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Standard.dotx");
+                // The server stops answering once the wizard has connected.
+                var conn = Ui.Get<ServerConnection>(form, "SrvCon").SqlConnectionObject;
+                conn.Close();
+                conn.ConnectionString = "Data Source=localhost,1;Connect Timeout=2;User ID=" + Ui.User + ";Password=" + Ui.Password;
+                using (Ui.Answer("OK", captions))
+                    Ui.Call(form, "CreateDocumentation");
+                log = Ui.Get<List<string>>(form, "lstErrors");
+            });
+            Assert.Single(captions);
+            Assert.Contains(log, l => l.StartsWith("Error occured"));
+            Assert.Equal(0, WordTests.RunningWord().Documents.Count);
         }
     }
 }

@@ -1470,6 +1470,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
         this.Cursor = Cursors.Default;
         this.SimpleLogAdd("Error occured: " + ex.Message);
         Logger.ShowException(ex);
+        WordFunctions.CloseWord();
       }
     }    
   }
