@@ -440,22 +440,23 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
         {
           // When the combo shows text set from the profile but has no selected item, the item with
           // the same text is selected. That makes SelectedItem.Value, the full template path,
-          // available when it is saved below.
+          // available when it is saved below. Empty text, or a template no longer in the folder,
+          // leaves no item selected and asks for one.
           if (this.cboBuildInTemplate.SelectedItem == null)
           {
-            if (String.IsNullOrEmpty(this.cboBuildInTemplate.Text) == true)
-            {
-              System.Media.SystemSounds.Beep.Play();
-              this.errorProvider1.SetError(this.cboBuildInTemplate, "Please select one of the build in templates.");
-              e.Cancel = true;
-            }
-            else
             foreach (RadListDataItem i in this.cboBuildInTemplate.Items)
               if (i.Text == this.cboBuildInTemplate.Text)
               {
                 i.Selected = true;
                 break;
               }
+
+            if (this.cboBuildInTemplate.SelectedItem == null)
+            {
+              System.Media.SystemSounds.Beep.Play();
+              this.errorProvider1.SetError(this.cboBuildInTemplate, "Please select one of the build in templates.");
+              e.Cancel = true;
+            }
           }
         }
         else
