@@ -292,6 +292,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
             CreateDocumentation();                  
           this.SimpleLogAdd(DateTime.Now + " --> finished.");
           this.isWorking = false;
+          this.isClosingAllowed = true;
           this.radWizard1.BackButton.Enabled = true;
           this.radWizard1.NextButton.Enabled = true;
           // Setting SelectedPage raises SelectedPageChanged again, now for the completion page,
@@ -680,8 +681,9 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc
         // with no message shown.
         System.IO.Stream openFileStream = System.IO.File.Open(FileNameProfiles, System.IO.FileMode.Open);
         DataContractSerializer deserializer = new DataContractSerializer(typeof(List<Profile>));
-        List<Profile> lstProfilesLoaded = (List<Profile>)deserializer.ReadObject(openFileStream);
-        openFileStream.Close();
+        List<Profile> lstProfilesLoaded;
+        using (openFileStream)
+          lstProfilesLoaded = (List<Profile>)deserializer.ReadObject(openFileStream);
 
         lstProfiles = new List<Profile>();
         lstProfiles.AddRange(lstProfilesLoaded);

@@ -87,7 +87,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                 wrdWord = new Microsoft.Office.Interop.Word.Application();
                 wrdWord.Visible = false;
                 wrdWord.DisplayAlerts = Microsoft.Office.Interop.Word.WdAlertLevel.wdAlertsNone;
-                wrdDoc = new Microsoft.Office.Interop.Word.Document();
+                wrdDoc = null;
 
 
                  object f2 = pFileName;
@@ -127,6 +127,8 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
 
             }
             catch (Exception ex) {
+                // The hidden Word started above is quit without saving.
+                try { wrdWord.Quit(ref oFalse, ref oMissing, ref oMissing); } catch { }
                 Logger.ShowException(ex);
 
                 nReturn = false;
@@ -152,7 +154,7 @@ namespace syraVo.Windows.GUI.Wizard.SqlSrvDoc {
                 wrdWord = new Microsoft.Office.Interop.Word.Application();
                 wrdWord.Visible = false;
                 wrdWord.DisplayAlerts = Microsoft.Office.Interop.Word.WdAlertLevel.wdAlertsNone;
-                wrdDoc = new Microsoft.Office.Interop.Word.Document();
+                wrdDoc = null;
 
 
                 object f = pFileName;
