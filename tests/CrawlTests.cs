@@ -2,7 +2,6 @@
 // Server stand-in, on the shop database of tests/shop.sql.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using syraVo.Windows.GUI.Wizard.SqlSrvDoc;
@@ -86,7 +85,7 @@ namespace SqlSrvDoc.Tests
             List<string> log = null;
             Connected((form, db) =>
             {
-                Ui.Get<Profile>(form, "profile").WordDocTemplateName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Standard.dotx");
+                Ui.Get<Profile>(form, "profile").WordDocTemplateName = WordTests.Template;
                 // The server stops answering once the wizard has connected.
                 var conn = Ui.Get<ServerConnection>(form, "SrvCon").SqlConnectionObject;
                 conn.Close();

@@ -15,7 +15,7 @@ namespace SqlSrvDoc.Tests
     /// <summary>The Word helpers the wizard builds its document with, checked in the saved .docx.</summary>
     public class WordTests
     {
-        static readonly string Template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Standard.dotx");
+        internal static readonly string Template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Standard.dotx");
 
         static W.Body Saved(string name)
         {
